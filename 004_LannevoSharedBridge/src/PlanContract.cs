@@ -1,0 +1,34 @@
+namespace Lannevo.SharedBridge;
+
+public enum PlanTier
+{
+    Free,
+    Pro,
+}
+
+/// <summary>
+/// PlanStatus.Free is 2 while PlanTier.Free is 0, so the two enums don't convert by casting.
+/// </summary>
+public enum PlanStatus
+{
+    Active,
+    Canceled,
+    Free,
+}
+
+public enum RewriteCreditsDisplayKind
+{
+    DailyOnly,
+    Pro,
+}
+
+/// <summary>
+/// Why a check could not reach the backend.
+/// </summary>
+public enum ConnectivityFault
+{
+    /// <summary>No network reachable at all.</summary>
+    Offline,
+    /// <summary>Device is online but the Lannevo backend did not respond.</summary>
+    ServerUnreachable,
+}
