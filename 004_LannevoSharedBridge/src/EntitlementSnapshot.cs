@@ -59,16 +59,16 @@ public record EntitlementSnapshot(
     public RewriteCreditsDisplay RewriteCreditsDisplay => IsActivePro
         ? new RewriteCreditsDisplay(
             RewriteCreditsDisplayKind.Pro,
-            RemainingDailyCredits: RemainingDailyCredits,
-            DailyLimit: DailyQuota.Credits,
-            RemainingMonthlyCredits: RemainingMonthlyCredits ?? 0,
-            MonthlyLimit: MonthlyQuota.Credits)
+            DailyRemaining: RemainingDailyCredits,
+            DailyQuota: DailyQuota.Credits,
+            MonthlyRemaining: RemainingMonthlyCredits ?? 0,
+            MonthlyQuota: MonthlyQuota.Credits)
         : new RewriteCreditsDisplay(
             RewriteCreditsDisplayKind.DailyOnly,
-            RemainingDailyCredits: RemainingDailyCredits,
-            DailyLimit: DailyQuota.Credits,
-            RemainingMonthlyCredits: 0,
-            MonthlyLimit: 0);
+            DailyRemaining: RemainingDailyCredits,
+            DailyQuota: DailyQuota.Credits,
+            MonthlyRemaining: 0,
+            MonthlyQuota: 0);
 
     public string QuotaExhaustedMessage => IsActivePro
         ? "AI rewrite credits exhausted — daily and monthly buckets are both empty."

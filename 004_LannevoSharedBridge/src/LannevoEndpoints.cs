@@ -6,8 +6,8 @@ namespace Lannevo.SharedBridge;
 /// Production endpoints are the defaults. Point a build at a local backend (`dotnet build
 /// /p:DefineConstants=LANNEVO_LOCAL_BACKEND`) to use the dev ports instead.
 ///
-/// The environment variable names (`LANNEVO_API_URL` / `LANNEVO_LANDING_URL`) are passed along, but resolution always
-/// yields the compiled defaults.
+/// The environment variables `LANNEVO_API_URL` / `LANNEVO_LANDING_URL` override the compiled
+/// defaults when they are set and not empty.
 /// </summary>
 public static class LannevoEndpoints
 {
@@ -30,6 +30,7 @@ public static class LannevoEndpoints
 
     private static string Resolve(string envVar, string fallback)
     {
-        return fallback;
+        var value = Environment.GetEnvironmentVariable(envVar);
+        return string.IsNullOrEmpty(value) ? fallback : value;
     }
 }

@@ -21,14 +21,3 @@ public enum RewriteCreditsDisplayKind
     DailyOnly,
     Pro,
 }
-
-/// <summary>
-/// Why a check could not reach the backend.
-/// </summary>
-public enum ConnectivityFault
-{
-    /// <summary>No network reachable at all.</summary>
-    Offline,
-    /// <summary>Device is online but the Lannevo backend did not respond.</summary>
-    ServerUnreachable,
-}

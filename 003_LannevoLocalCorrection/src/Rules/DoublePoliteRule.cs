@@ -68,12 +68,12 @@ public sealed class DoublePoliteRule : ICorrectionRule
                     SentenceId: sentenceId,
                     Range: new TextRange(start, end),
                     Severity: SeverityHelper.Parse(pattern.Severity),
-                    Category: IssueCategory.Keigo,
-                    OriginalText: pattern.Match,
-                    SuggestedText: pattern.Suggestion,
-                    ExplanationJa: pattern.ExplanationEn,
+                    Category: IssueCategory.Style,
+                    Original: pattern.Match,
+                    Suggestion: pattern.Suggestion,
+                    ExplanationEn: pattern.ExplanationEn,
                     Confidence: pattern.Confidence,
-                    Source: IssueSource.LocalRule));
+                    Source: IssueSource.Rule));
             }
         }
 

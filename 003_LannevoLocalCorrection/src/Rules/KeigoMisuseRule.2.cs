@@ -30,11 +30,11 @@ public sealed class KeigoMisuseRule : ICorrectionRule
         VerbalNouns: new[]
         {
             new KeigoVerbalNounEntry("確認",
-                ownActionForm: "確認させていただきたい",
-                listenerActionForm: "ご確認いただきたい"),
+                OwnActionForm: "確認させていただきたい",
+                ListenerActionForm: "ご確認いただきたい"),
             new KeigoVerbalNounEntry("連絡",
-                ownActionForm: "連絡させていただきたい",
-                listenerActionForm: "ご連絡いただきたい"),
+                OwnActionForm: "連絡させていただきたい",
+                ListenerActionForm: "ご連絡いただきたい"),
         });
 
     public KeigoMisuseRule()
@@ -88,13 +88,13 @@ public sealed class KeigoMisuseRule : ICorrectionRule
                     Id: Guid.NewGuid().ToString(),
                     SentenceId: sentenceId,
                     Range: new TextRange(start, end),
-                    Severity: IssueSeverity.Warning,
-                    Category: IssueCategory.Keigo,
-                    OriginalText: original,
-                    SuggestedText: suggestion,
-                    ExplanationJa: $"「ご〜させていただく」 mixes a respectful prefix (for the listener's action) with a humble form (for your own action). If you are the one acting: \"{entry.OwnActionForm}\". If the listener is: \"{entry.ListenerActionForm}\".",
+                    Severity: IssueSeverity.Style,
+                    Category: IssueCategory.Style,
+                    Original: original,
+                    Suggestion: suggestion,
+                    ExplanationEn: $"「ご〜させていただく」 mixes a respectful prefix (for the listener's action) with a humble form (for your own action). If you are the one acting: \"{entry.OwnActionForm}\". If the listener is: \"{entry.ListenerActionForm}\".",
                     Confidence: 0.85,
-                    Source: IssueSource.LocalRule));
+                    Source: IssueSource.Rule));
             }
         }
 

@@ -147,12 +147,12 @@ public sealed class LocationParticleRule : ICorrectionRule
             Guid.NewGuid().ToString(),
             sentenceId,
             particle.Range,
-            IssueSeverity.Error,
+            IssueSeverity.Critical,
             IssueCategory.Particle,
             particle.Surface,
             suggestion,
             explanation,
             0.84,
-            IssueSource.NMeCab);
+            IssueSource.Rule);
     }
 }

@@ -183,12 +183,12 @@ public sealed class MixedPolitenessRule : ICorrectionRule
                 sentenceId,
                 new TextRange(start, end),
                 SeverityHelper.Parse(ending.Severity),
-                IssueCategory.Politeness,
+                IssueCategory.Style,
                 ending.Plain,
                 ending.Polite!,
                 ending.ExplanationEn ?? $"This sentence mixes polite and plain verb forms. Use \"{ending.Polite}\" to keep the register consistent.",
                 ending.Confidence,
-                IssueSource.NMeCab);
+                IssueSource.Rule);
         }
 
         return null;
@@ -227,12 +227,12 @@ public sealed class MixedPolitenessRule : ICorrectionRule
                 sentenceId,
                 token.Range,
                 IssueSeverity.Style,
-                IssueCategory.Politeness,
+                IssueCategory.Style,
                 token.Surface,
                 suggestion,
                 $"This sentence mixes polite and plain verb forms. Use \"{suggestion}\" to keep the register consistent.",
                 0.78,
-                IssueSource.NMeCab);
+                IssueSource.Rule);
         }
 
         return null;

@@ -68,7 +68,7 @@ public sealed class ParticleMisuseRule : ICorrectionRule
                 Suggestion: suggestion,
                 ExplanationEn: frame.ExplanationEn ?? $"Use \"{suggestion}\" for {frame.RuleClass} before \"{verb.Lemma}\".",
                 Confidence: frame.Confidence,
-                Source: Lannevo.SharedBridge.IssueSource.Local));
+                Source: Lannevo.SharedBridge.IssueSource.Rule));
         }
 
         return issues;
@@ -112,13 +112,13 @@ public sealed class ParticleMisuseRule : ICorrectionRule
 
     /// <summary>
     /// Unknown or differently cased strings map case-insensitively, with anything unrecognised
-    /// becoming Warning.
+    /// becoming Style.
     /// </summary>
     internal static Lannevo.SharedBridge.IssueSeverity ParseSeverity(string s) =>
         s.ToLowerInvariant() switch
         {
             "critical" => Lannevo.SharedBridge.IssueSeverity.Critical,
             "unnatural" => Lannevo.SharedBridge.IssueSeverity.Unnatural,
-            _ => Lannevo.SharedBridge.IssueSeverity.Warning,
+            _ => Lannevo.SharedBridge.IssueSeverity.Style,
         };
 }

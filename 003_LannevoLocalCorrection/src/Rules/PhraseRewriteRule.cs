@@ -67,7 +67,7 @@ public sealed class PhraseRewriteRule : ICorrectionRule
                     Suggestion: phrase.Suggestion,
                     ExplanationEn: phrase.ExplanationEn,
                     Confidence: phrase.Confidence,
-                    Source: Lannevo.SharedBridge.IssueSource.Local));
+                    Source: Lannevo.SharedBridge.IssueSource.Rule));
 
                 // Advancing by the full match length means overlapping repeats of the same phrase
                 // are not reported; e.g. "ああ" in "あああ" yields only index 0.
@@ -85,7 +85,7 @@ internal static class SeverityHelper
     {
         "critical" => Lannevo.SharedBridge.IssueSeverity.Critical,
         "unnatural" => Lannevo.SharedBridge.IssueSeverity.Unnatural,
-        _ => Lannevo.SharedBridge.IssueSeverity.Warning,
+        _ => Lannevo.SharedBridge.IssueSeverity.Style,
     };
 
     /// <summary>

@@ -65,7 +65,7 @@ public sealed class SurfacePatternRule : ICorrectionRule
                     entry.Suggestion,
                     entry.ExplanationEn,
                     entry.Confidence,
-                    IssueSource.LanguageTool));
+                    IssueSource.Rule));
 
                 // Searching resumes after the match, so overlapping repeats of the same pattern
                 // are counted once. For example, a 3-char pattern found at index 2 sets the next

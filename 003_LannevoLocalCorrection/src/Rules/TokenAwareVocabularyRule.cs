@@ -44,7 +44,7 @@ public sealed class TokenAwareVocabularyRule : ICorrectionRule
                     entry.Suggestion,
                     entry.ExplanationEn,
                     entry.Confidence ?? 0.90,
-                    IssueSource.Local));
+                    IssueSource.Rule));
             }
         }
 

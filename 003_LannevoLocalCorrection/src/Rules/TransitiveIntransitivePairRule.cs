@@ -118,7 +118,7 @@ public sealed class TransitiveIntransitivePairRule : ICorrectionRule
     private static CorrectionIssue MakeIssue(string sentenceId, Morpheme verb, int verbIndex, IReadOnlyList<Morpheme> morphemes, TransitivityPairFrame frame, string targetLemma, string explanation)
     {
         string suggestion = SurfaceSuggestion(targetLemma, verb, verbIndex, morphemes, frame);
-        return new CorrectionIssue(Guid.NewGuid().ToString(), sentenceId, verb.Range, IssueSeverity.Medium, IssueCategory.JapaneseLearner, verb.Surface, suggestion, explanation, 0.86, IssueSource.Local);
+        return new CorrectionIssue(Guid.NewGuid().ToString(), sentenceId, verb.Range, IssueSeverity.Unnatural, IssueCategory.Grammar, verb.Surface, suggestion, explanation, 0.86, IssueSource.Rule);
     }
 
     private static string SurfaceSuggestion(string targetLemma, Morpheme originalVerb, int verbIndex, IReadOnlyList<Morpheme> morphemes, TransitivityPairFrame frame)

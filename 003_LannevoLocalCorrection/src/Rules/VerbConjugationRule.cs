@@ -74,16 +74,16 @@ namespace Lannevo.LocalCorrection.Rules
                     var end = index + replacement.Original.Length;
 
                     issues.Add(new CorrectionIssue(
-                        id: Guid.NewGuid().ToString(),
-                        sentenceId: sentenceId,
-                        range: new TextRange(index, end),
-                        severity: IssueSeverity.Warning,
-                        category: IssueCategory.VerbConjugation,
-                        original: replacement.Original,
-                        suggestion: replacement.Suggestion,
-                        explanation: replacement.ExplanationEn ?? $"\"{replacement.Original}\" uses an incorrect conjugation. Use \"{replacement.Suggestion}\".",
-                        confidence: 0.95,
-                        source: IssueSource.LocalRule));
+                        Id: Guid.NewGuid().ToString(),
+                        SentenceId: sentenceId,
+                        Range: new TextRange(index, end),
+                        Severity: IssueSeverity.Style,
+                        Category: IssueCategory.Conjugation,
+                        Original: replacement.Original,
+                        Suggestion: replacement.Suggestion,
+                        ExplanationEn: replacement.ExplanationEn ?? $"\"{replacement.Original}\" uses an incorrect conjugation. Use \"{replacement.Suggestion}\".",
+                        Confidence: 0.95,
+                        Source: IssueSource.Rule));
 
                     // Resuming after the match keeps one pattern from reporting overlapping hits,
                     // but different patterns can still report the same span.

@@ -12,4 +12,4 @@ internal record VerbConjugationRulePack(
 internal record ConjugationReplacement(
     [property: JsonPropertyName("original")] string Original,
     [property: JsonPropertyName("suggestion")] string Suggestion,
-    [property: JsonPropertyName("explanationEn")] string ExplanationEn);
+    [property: JsonPropertyName("explanationEn")] string? ExplanationEn = null);
