@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using System.Diagnostics;
+using System.IO;
 
 namespace fSticky
 {
@@ -16,11 +16,12 @@ namespace fSticky
             Application.SetCompatibleTextRenderingDefault(false);
 
             // 多重起動を禁止
-            Process myProcess = Process.GetCurrentProcess();
-            // Every process with this executable's name counts, this one included, so a length
-            // above one means another copy is already running.
-            Process[] ps = Process.GetProcessesByName(myProcess.ProcessName);
-            if (1 < ps.Length) {
+            // 起動中のコピーはロック用のファイルをロックしている。
+            // （Mono では他のコピーのプロセス名が mono-sgen になり、プロセス名では見分けられない）
+            FileStream runLock = new FileStream("./config/fSticky.lock", FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+            try {
+                runLock.Lock(0, 1);
+            } catch (IOException) {
                 MessageBox.Show("多重起動はできません。");
                 return;
             }
@@ -30,6 +31,7 @@ namespace fSticky
             // No form is passed here, so the message loop keeps running until Application.Exit is
             // called.
             Application.Run();
+            GC.KeepAlive(runLock);
         }
     }
 }

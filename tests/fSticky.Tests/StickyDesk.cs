@@ -66,9 +66,7 @@ namespace fSticky.Tests
 		public static object Call(object target, string method, params object[] args)
 		{
 			MethodInfo info = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-			object result = info.Invoke(target, args);
-			Application.DoEvents();
-			return result;
+			return info.Invoke(target, args);
 		}
 
 		public static T Field<T>(object target, string name)
