@@ -8,11 +8,11 @@ namespace fSticky.Tests
 {
 	public class FormMainTests
 	{
-		private const string Note = "0,2,3,4,100,120,200,300,0,\r\nメモの本文";
+		private const string Note = StickyDesk.Note;
 
 		private static string Text(Form_Sticky note)
 		{
-			return StickyDesk.Field<RichTextBox>(note, "txt_Note").Text;
+			return StickyDesk.NoteText(note).Text;
 		}
 
 		[Fact]

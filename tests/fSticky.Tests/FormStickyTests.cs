@@ -8,12 +8,7 @@ namespace fSticky.Tests
 {
 	public class FormStickyTests
 	{
-		private const string Note = "0,2,3,4,100,120,200,300,0,\r\nメモの本文";
-
-		private static RichTextBox Text(Form_Sticky note)
-		{
-			return StickyDesk.Field<RichTextBox>(note, "txt_Note");
-		}
+		private const string Note = StickyDesk.Note;
 
 		private static string Header(StickyDesk desk)
 		{
@@ -36,16 +31,16 @@ namespace fSticky.Tests
 			using (StickyDesk desk = new StickyDesk("a.txt", Note)) {
 				Form_Sticky note = desk.Notes[0];
 				StickyDesk.Call(note, "txt_Note_MouseDoubleClick", null, StickyDesk.Left);
-				Assert.False(Text(note).ReadOnly);
-				Text(note).Text = "書き直した";
+				Assert.False(StickyDesk.NoteText(note).ReadOnly);
+				StickyDesk.NoteText(note).Text = "書き直した";
 				StickyDesk.Call(note, "txt_Note_MouseDoubleClick", null, StickyDesk.Left);
-				Assert.True(Text(note).ReadOnly);
+				Assert.True(StickyDesk.NoteText(note).ReadOnly);
 				Assert.EndsWith("\n書き直した", desk.Read("data/a.txt"));
 
 				StickyDesk.Call(note, "txt_Note_MouseDoubleClick", null, StickyDesk.Left);
-				Text(note).Text = "二度目";
+				StickyDesk.NoteText(note).Text = "二度目";
 				StickyDesk.Call(note, "txt_Note_KeyDown", null, new KeyEventArgs(Keys.Enter | Keys.Shift));
-				Assert.True(Text(note).ReadOnly);
+				Assert.True(StickyDesk.NoteText(note).ReadOnly);
 				Assert.EndsWith("\n二度目", desk.Read("data/a.txt"));
 			}
 		}
@@ -119,7 +114,7 @@ namespace fSticky.Tests
 				Form_Sticky note = desk.Notes[0];
 				Assert.Equal(Form_Sticky.FORM_STATUS.MINIMUM, note.formStatus);
 				Assert.True(StickyDesk.Field<bool>(note, "isAutoResize"));
-				Assert.Equal(new[] { "一行目", "二行目" }, Text(note).Lines);
+				Assert.Equal(new[] { "一行目", "二行目" }, StickyDesk.NoteText(note).Lines);
 				note.save();
 				string[] header = Header(desk).Split(',');
 				Assert.Equal(new[] { "1", "5", "6", "7", "1", "" }, header.Take(4).Concat(header.Skip(8)));
@@ -194,7 +189,7 @@ namespace fSticky.Tests
 				Assert.Equal("メモの本文", Clipboard.GetText());
 				Clipboard.SetText("貼り付け");
 				StickyDesk.Call(note, "mItemGetClipboard_MouseUp", null, StickyDesk.Left);
-				Assert.Equal("貼り付け", Text(note).Text);
+				Assert.Equal("貼り付け", StickyDesk.NoteText(note).Text);
 			}
 		}
 	}

@@ -18,6 +18,8 @@ namespace fSticky.Tests
 	public sealed class StickyDesk : IDisposable
 	{
 		public static readonly Encoding SJIS = Encoding.GetEncoding("Shift_JIS");
+		/// <summary>data/a.txt などに置く通常表示のメモ</summary>
+		public const string Note = "0,2,3,4,100,120,200,300,0,\r\nメモの本文";
 		public readonly string Dir;
 		public Form_Main Main;
 		private readonly string beforeDir = Environment.CurrentDirectory;
@@ -55,6 +57,11 @@ namespace fSticky.Tests
 		public string Read(string relativePath)
 		{
 			return File.ReadAllText(Path.Combine(Dir, relativePath), SJIS);
+		}
+
+		public static RichTextBox NoteText(Form_Sticky note)
+		{
+			return Field<RichTextBox>(note, "txt_Note");
 		}
 
 		public static MouseEventArgs Left
