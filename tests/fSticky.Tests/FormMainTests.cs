@@ -8,8 +8,6 @@ namespace fSticky.Tests
 {
 	public class FormMainTests
 	{
-		private const string Note = StickyDesk.Note;
-
 		private static string Text(Form_Sticky note)
 		{
 			return StickyDesk.NoteText(note).Text;
@@ -18,7 +16,7 @@ namespace fSticky.Tests
 		[Fact]
 		public void Start_LoadsConfigAndShowsEveryNote()
 		{
-			using (StickyDesk desk = new StickyDesk("a.txt", Note, "b.txt", "0,1,1,8,10,10,200,300,0,\r\n二枚目")) {
+			using (StickyDesk desk = new StickyDesk("a.txt", StickyDesk.Note, "b.txt", "0,1,1,8,10,10,200,300,0,\r\n二枚目")) {
 				Assert.Equal((10, 10, 90, false), (desk.Main.commitSetting.moveCutPx, desk.Main.commitSetting.resizeCutPx, desk.Main.commitSetting.alpha, desk.Main.commitSetting.isAutoResize));
 				Assert.Equal(new[] { "メモの本文", "二枚目" }, desk.Notes.Select(Text).OrderBy(t => t));
 				Form_Sticky first = desk.Notes.Single(n => n.IconNo == 2);
@@ -54,7 +52,7 @@ namespace fSticky.Tests
 		[Fact]
 		public void Config_OkSavesAndAppliesToVisibleNotes_CancelChangesNothing()
 		{
-			using (StickyDesk desk = new StickyDesk("a.txt", Note)) {
+			using (StickyDesk desk = new StickyDesk("a.txt", StickyDesk.Note)) {
 				string before = desk.Read("config/config.txt");
 				ChangeConfig(desk, "btn_Cancel");
 				Assert.Equal(before, desk.Read("config/config.txt"));
@@ -86,7 +84,7 @@ namespace fSticky.Tests
 		[Fact]
 		public void AllAction_MinimizeRestoreAndAutoResize_SaveEveryVisibleNote()
 		{
-			using (StickyDesk desk = new StickyDesk("a.txt", Note, "b.txt", "0,1,1,8,10,10,200,300,0,\r\n二枚目")) {
+			using (StickyDesk desk = new StickyDesk("a.txt", StickyDesk.Note, "b.txt", "0,1,1,8,10,10,200,300,0,\r\n二枚目")) {
 				StickyDesk.Call(desk.Main, "mItemAllMinimize_MouseUp", null, StickyDesk.Left);
 				Assert.All(desk.Notes, n => Assert.Equal(Form_Sticky.FORM_STATUS.MINIMUM, n.formStatus));
 				string minimised = desk.Read("data/a.txt");
@@ -125,7 +123,7 @@ namespace fSticky.Tests
 		[Fact]
 		public void TrayClick_ActivatesNotesAndReappliesOpacity()
 		{
-			using (StickyDesk desk = new StickyDesk("a.txt", Note)) {
+			using (StickyDesk desk = new StickyDesk("a.txt", StickyDesk.Note)) {
 				desk.Notes[0].Opacity = 1.0;
 				StickyDesk.Call(desk.Main, "ntfIcon_MouseClick", null, StickyDesk.Left);
 				Assert.Equal(0.9, desk.Notes[0].Opacity, 2);
@@ -135,7 +133,7 @@ namespace fSticky.Tests
 		[Fact]
 		public void Exit_ClosesNotesAndRemovesTrayIcon()
 		{
-			using (StickyDesk desk = new StickyDesk("a.txt", Note)) {
+			using (StickyDesk desk = new StickyDesk("a.txt", StickyDesk.Note)) {
 				NotifyIcon tray = StickyDesk.Field<NotifyIcon>(desk.Main, "ntfIcon");
 				bool disposed = false;
 				tray.Disposed += (sender, e) => disposed = true;

@@ -8,8 +8,6 @@ namespace fSticky.Tests
 {
 	public class FormStickyTests
 	{
-		private const string Note = StickyDesk.Note;
-
 		private static string Header(StickyDesk desk)
 		{
 			return desk.Read("data/a.txt").Split('\n')[0].TrimEnd();
@@ -28,7 +26,7 @@ namespace fSticky.Tests
 		[Fact]
 		public void Edit_DoubleClickOrShiftEnterEndsEditingAndSaves()
 		{
-			using (StickyDesk desk = new StickyDesk("a.txt", Note)) {
+			using (StickyDesk desk = new StickyDesk("a.txt", StickyDesk.Note)) {
 				Form_Sticky note = desk.Notes[0];
 				StickyDesk.Call(note, "txt_Note_MouseDoubleClick", null, StickyDesk.Left);
 				Assert.False(StickyDesk.NoteText(note).ReadOnly);
@@ -48,7 +46,7 @@ namespace fSticky.Tests
 		[Fact]
 		public void Drag_MovesNoteInStepsAndSaves()
 		{
-			using (StickyDesk desk = new StickyDesk("a.txt", Note)) {
+			using (StickyDesk desk = new StickyDesk("a.txt", StickyDesk.Note)) {
 				Form_Sticky note = desk.Notes[0];
 				Drag(note, "Form_Sticky", new Point(150, 150), new Point(287, 204));
 				// 移動量は 137, 54 なので、10 px 単位に切り捨てて 230, 170
@@ -60,7 +58,7 @@ namespace fSticky.Tests
 		[Fact]
 		public void DragEdgeOrCorner_ResizesAndSaves()
 		{
-			using (StickyDesk desk = new StickyDesk("a.txt", Note)) {
+			using (StickyDesk desk = new StickyDesk("a.txt", StickyDesk.Note)) {
 				Form_Sticky note = desk.Notes[0];
 				Drag(note, "lbl_Resize", new Point(295, 415), new Point(342, 468));
 				Assert.Equal(new Size(240, 350), note.Size);
@@ -74,7 +72,7 @@ namespace fSticky.Tests
 		[Fact]
 		public void DoubleClickEdge_FitsText_CornerTogglesAutoResize()
 		{
-			using (StickyDesk desk = new StickyDesk("a.txt", Note)) {
+			using (StickyDesk desk = new StickyDesk("a.txt", StickyDesk.Note)) {
 				Form_Sticky note = desk.Notes[0];
 				StickyDesk.Call(note, "lbl_ResizeBottom_MouseDoubleClick", null, StickyDesk.Left);
 				Assert.Equal((120, 200), (note.Top, note.Width));
@@ -96,7 +94,7 @@ namespace fSticky.Tests
 		[Fact]
 		public void DoubleClick_MinimisesToIcon_IconDoubleClickRestores()
 		{
-			using (StickyDesk desk = new StickyDesk("a.txt", Note)) {
+			using (StickyDesk desk = new StickyDesk("a.txt", StickyDesk.Note)) {
 				Form_Sticky note = desk.Notes[0];
 				StickyDesk.Call(note, "Form_Sticky_MouseDoubleClick", null, StickyDesk.Left);
 				Assert.Equal((Form_Sticky.FORM_STATUS.MINIMUM, new Size(50, 50)), (note.formStatus, note.Size));
@@ -127,7 +125,7 @@ namespace fSticky.Tests
 		[Fact]
 		public void IconClick_OpensPalette_WhoseChoiceIsSaved()
 		{
-			using (StickyDesk desk = new StickyDesk("a.txt", Note)) {
+			using (StickyDesk desk = new StickyDesk("a.txt", StickyDesk.Note)) {
 				Form_Sticky note = desk.Notes[0];
 				Cursor.Position = new Point(200, 150);
 				StickyDesk.Call(note, "lbl_Icon_MouseDown", null, StickyDesk.Left);
@@ -147,7 +145,7 @@ namespace fSticky.Tests
 		[Fact]
 		public void NewLabel_CreatesNoteWithSameColours()
 		{
-			using (StickyDesk desk = new StickyDesk("a.txt", Note)) {
+			using (StickyDesk desk = new StickyDesk("a.txt", StickyDesk.Note)) {
 				StickyDesk.Call(desk.Notes[0], "lbl_New_MouseClick", null, StickyDesk.Left);
 				string created = desk.DataFiles.Single(f => f != "a.txt");
 				Assert.StartsWith("0,2,3,4,", desk.Read("data/" + created));
@@ -158,7 +156,7 @@ namespace fSticky.Tests
 		[Fact]
 		public void Pin_TogglesTopMost()
 		{
-			using (StickyDesk desk = new StickyDesk("a.txt", Note)) {
+			using (StickyDesk desk = new StickyDesk("a.txt", StickyDesk.Note)) {
 				Form_Sticky note = desk.Notes[0];
 				StickyDesk.Call(note, "lbl_TopMost_MouseClick", null, StickyDesk.Left);
 				Assert.True(note.TopMost);
@@ -172,7 +170,7 @@ namespace fSticky.Tests
 		[InlineData(DialogResult.Yes, false)]
 		public void Delete_AsksThenRemovesFile(DialogResult answer, bool kept)
 		{
-			using (StickyDesk desk = new StickyDesk("a.txt", Note)) {
+			using (StickyDesk desk = new StickyDesk("a.txt", StickyDesk.Note)) {
 				StickyDesk.WhenModal(f => f.GetType().Name == "MessageBoxForm", box => box.DialogResult = answer);
 				StickyDesk.Call(desk.Notes[0], "lbl_Delete_MouseClick", null, StickyDesk.Left);
 				Assert.Equal(kept, File.Exists(Path.Combine(desk.Dir, "data", "a.txt")));
@@ -183,7 +181,7 @@ namespace fSticky.Tests
 		[Fact]
 		public void ClipboardMenu_CopiesAndPastesText()
 		{
-			using (StickyDesk desk = new StickyDesk("a.txt", Note)) {
+			using (StickyDesk desk = new StickyDesk("a.txt", StickyDesk.Note)) {
 				Form_Sticky note = desk.Notes[0];
 				StickyDesk.Call(note, "mItemSetClipboard_MouseUp", null, StickyDesk.Left);
 				Assert.Equal("メモの本文", Clipboard.GetText());
