@@ -146,6 +146,7 @@ public class CorrectionRuleTests
         var zeroWidth = Assert.Single(Run(rule, "今日は\u200b晴れです。"));
         Assert.Equal(("\u200b", "", IssueSeverity.Critical), (zeroWidth.Original, zeroWidth.Suggestion, zeroWidth.Severity));
         Assert.Empty(Run(rule, "今日は晴れです。"));
+        Assert.Empty(Run(rule, ""));
     }
 
     [Fact]

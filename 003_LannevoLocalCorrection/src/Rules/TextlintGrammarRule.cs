@@ -40,6 +40,7 @@ public sealed class TextlintGrammarRule : ICorrectionRule
     /// </summary>
     public IReadOnlyList<CorrectionIssue> Analyze(string text, IReadOnlyList<Morpheme> morphemes, string sentenceId)
     {
+        if (text.Length == 0) return Array.Empty<CorrectionIssue>();
         using var node = Process.Start(new ProcessStartInfo("node")
         {
             ArgumentList = { TextlintBin(), "--preset", "preset-japanese", "--format", "json", "--stdin", "--stdin-filename", "sentence.txt" },
