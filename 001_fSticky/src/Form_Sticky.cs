@@ -984,7 +984,8 @@ namespace fSticky
 		
         public void save()
         {
-        	var enc = Encoding.GetEncoding("Shift_JIS");
+        	// Shift_JIS では書けない文字（絵文字など）も失わないよう、BOM 付き UTF-8 で保存する
+        	var enc = Encoding.UTF8;
             StreamWriter sw = new StreamWriter(fileName, false, enc);
             string strAll = "";
             // The header field order must match load: status, icon, background colour, font
@@ -1016,7 +1017,8 @@ namespace fSticky
         private void load()
         {
         	var enc = Encoding.GetEncoding("Shift_JIS");
-            StreamReader sr = new StreamReader(fileName, enc);
+            // BOM のない Shift_JIS のメモ（doc/ の説明など）もそのまま読む
+            StreamReader sr = new StreamReader(fileName, enc, true);
             string strAll = sr.ReadLine();
             // The first line is a comma-separated header: status, icon, background, font colour,
             // left, top, width, height, auto-resize flag. Everything after the first line is the

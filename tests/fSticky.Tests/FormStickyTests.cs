@@ -119,6 +119,11 @@ namespace fSticky.Tests
 				// 保存した位置と大きさは、復元したときの位置と大きさ
 				StickyDesk.Call(note, "setStatusNormal");
 				Assert.Equal(string.Join(",", note.Left, note.Top, note.Width, note.Height), string.Join(",", header.Skip(4).Take(4)));
+				// Shift_JIS にない文字も保存して読み直せる
+				StickyDesk.NoteText(note).Text = "絵文字😀";
+				note.save();
+				StickyDesk.Call(note, "load");
+				Assert.Equal("絵文字😀", StickyDesk.NoteText(note).Text);
 			}
 		}
 
