@@ -59,7 +59,7 @@ namespace fSticky
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.NotifyIcon ntfIcon;
 		private System.Windows.Forms.ContextMenuStrip ctmMain;
-		private System.Windows.Forms.ToolStripMenuItem ｍItemNew;
+		private System.Windows.Forms.ToolStripMenuItem mItemNew;
 		private System.Windows.Forms.ToolStripMenuItem mItemConfig;
 		private System.Windows.Forms.ToolStripMenuItem mItemAboutTool;
 		private System.Windows.Forms.ToolStripMenuItem mItemExit;
@@ -217,7 +217,7 @@ namespace fSticky
 		/// </summary>
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
-		void	ｍItemNew_MouseUp(object sender, MouseEventArgs e)
+		void	mItemNew_MouseUp(object sender, MouseEventArgs e)
 		{
 			if(e.Button != MouseButtons.Left)
 				return;
@@ -343,7 +343,7 @@ namespace fSticky
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form_Main));
 			this.ntfIcon = new System.Windows.Forms.NotifyIcon(this.components);
 			this.ctmMain = new System.Windows.Forms.ContextMenuStrip(this.components);
-			this.ｍItemNew = new System.Windows.Forms.ToolStripMenuItem();
+			this.mItemNew = new System.Windows.Forms.ToolStripMenuItem();
 			this.mItemConfig = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
 			this.mItemAllAction = new System.Windows.Forms.ToolStripMenuItem();
@@ -373,7 +373,7 @@ namespace fSticky
 			// ctmMain
 			// 
 			this.ctmMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-				this.ｍItemNew,
+				this.mItemNew,
 				this.mItemConfig,
 				this.toolStripSeparator3,
 				this.mItemAllAction,
@@ -386,13 +386,13 @@ namespace fSticky
 			this.ctmMain.ShowImageMargin = false;
 			this.ctmMain.Size = new System.Drawing.Size(172, 154);
 			// 
-			// ｍItemNew
+			// mItemNew
 			// 
-			this.ｍItemNew.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-			this.ｍItemNew.Name = "ｍItemNew";
-			this.ｍItemNew.Size = new System.Drawing.Size(171, 22);
-			this.ｍItemNew.Text = "新規作成";
-			this.ｍItemNew.MouseUp += new System.Windows.Forms.MouseEventHandler(this.ｍItemNew_MouseUp);
+			this.mItemNew.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+			this.mItemNew.Name = "mItemNew";
+			this.mItemNew.Size = new System.Drawing.Size(171, 22);
+			this.mItemNew.Text = "新規作成";
+			this.mItemNew.MouseUp += new System.Windows.Forms.MouseEventHandler(this.mItemNew_MouseUp);
 			// 
 			// mItemConfig
 			// 

@@ -29,7 +29,7 @@ namespace fSticky.Tests
 		public void NewNote_FromMenuAndTrayDoubleClick_WritesNoteFiles()
 		{
 			using (StickyDesk desk = new StickyDesk()) {
-				StickyDesk.Call(desk.Main, "ｍItemNew_MouseUp", null, StickyDesk.Left);
+				StickyDesk.Call(desk.Main, "mItemNew_MouseUp", null, StickyDesk.Left);
 				System.Threading.Thread.Sleep(5);
 				StickyDesk.Call(desk.Main, "ntfIcon_MouseDoubleClick", null, StickyDesk.Left);
 				Assert.Equal(2, desk.DataFiles.Length);
