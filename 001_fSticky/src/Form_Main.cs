@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using System.Drawing;
 using System.IO;
 
 namespace fSticky
@@ -192,8 +191,6 @@ namespace fSticky
 		{
 			//新規作成
 			DateTime getDate = System.DateTime.Now;
-			//ミリ秒取得
-			int msecNo = getDate.Millisecond;
 			//./data/20110710201410.txt
 			string filePath = "./data/" + System.DateTime.Now.ToString("yyyyMMddHHmmss") + "_" + getDate.Millisecond.ToString() + ".txt";
 			// Colour arguments are positions in the lists filled by the constructor; the tray
@@ -620,7 +617,7 @@ namespace fSticky
 				{
 					getSticky.Activate();
 					//透過度もここで再設定
-					getSticky.Opacity = (double)commitSetting.alpha / 100.0;
+					getSticky.Opacity = commitSetting.alpha / 100.0;
 				}
 			}
 		}
@@ -708,7 +705,7 @@ namespace fSticky
 				if(getSticky.Visible)
 				{
 					// The opacity setting is a percentage, so an alpha of 80 becomes 0.8.
-					getSticky.Opacity = (double)commitSetting.alpha / 100.0;
+					getSticky.Opacity = commitSetting.alpha / 100.0;
 				}
 			}
 		}

@@ -150,7 +150,7 @@ namespace fSticky
         		setLineHeight();
         		moveCut = value.moveCutPx;
         		resizeCut = value.resizeCutPx;
-        		Opacity = ((double)value.alpha) / 100.0;
+        		Opacity = value.alpha / 100.0;
         		resizeCut = value.resizeCutPx;
         	}
         }
@@ -674,7 +674,7 @@ namespace fSticky
 			paraFormat.bLineSpacingRule = 4;   // 固定の行間隔を設定する
 			// dyLineSpacing is given in twips: 15 per pixel at 96 DPI. A 14 px line height gives
 			// 210.
-			paraFormat.dyLineSpacing = (int)(fontHeight * 15);
+			paraFormat.dyLineSpacing = fontHeight * 15;
 			SendMessage(txt_Note.Handle, EM_SETPARAFORMAT, IntPtr.Zero, ref paraFormat);
 		}
 
@@ -682,7 +682,7 @@ namespace fSticky
         	var fontHeight = TextRenderer.MeasureText("あ", txt_Note.Font).Height;
         	// The 1.2 factor adds space between lines. A measured height of 15 gives Ceiling(18.0)
         	// = 18.
-        	fontHeight = (int)Math.Ceiling((double)fontHeight * 1.2);
+        	fontHeight = (int)Math.Ceiling(fontHeight * 1.2);
         	return fontHeight;
         }
 
