@@ -89,7 +89,7 @@ public sealed class DoublePoliteRule : ICorrectionRule
     {
         foreach (var ok in _allowlist)
         {
-            var regionLen = ok.ToCharArray().Length;
+            var regionLen = ok.Length;
             // An entry shorter than the match can never contain it.
             if (regionLen < end - start) continue;
             var lo = Math.Max(0, end - regionLen);

@@ -185,7 +185,7 @@ public sealed class MixedPolitenessRule : ICorrectionRule
                 SeverityHelper.Parse(ending.Severity),
                 IssueCategory.Style,
                 ending.Plain,
-                ending.Polite!,
+                ending.Polite,
                 ending.ExplanationEn ?? $"This sentence mixes polite and plain verb forms. Use \"{ending.Polite}\" to keep the register consistent.",
                 ending.Confidence,
                 IssueSource.Rule);

@@ -75,7 +75,7 @@ public sealed class TokenAwareVocabularyRule : ICorrectionRule
         // to Unknown, so "unknown" admits tokens the tagger could not classify.
         if (whitelist is { Count: > 0 })
         {
-            HashSet<JapanesePartOfSpeech> allowed = entry.PosWhitelist!.Select(ParsePos).ToHashSet();
+            HashSet<JapanesePartOfSpeech> allowed = whitelist.Select(ParsePos).ToHashSet();
             if (!span.Any(t => allowed.Contains(t.PartOfSpeech)))
             {
                 return null;
